@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class deathCounter : MonoBehaviour
+{
+	// Stags shot in this level.
+	public static int deadStag;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class stagsDestroy : MonoBehaviour
+{
+	// Stags of the herd that were destroyed without being shot.
+	public static int count;
+}
