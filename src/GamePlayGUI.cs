@@ -135,7 +135,8 @@ public class GamePlayGUI : MonoBehaviour {
 		
 		
 		// Escape toggles pause only while no result screen is showing. Unpausing here restores
-		// time and controls directly, because OnGUI only re-enables them from its buttons.
+		// time and controls and re-arms the pause ad directly, because OnGUI only does so from its
+		// buttons.
 		if (Input.GetKeyUp(KeyCode.Escape) && !isLevelFailed && !isLevelComp) {
 			isPause=!isPause;
 			if(isPause){
@@ -147,6 +148,7 @@ public class GamePlayGUI : MonoBehaviour {
 				fpsController.enabled=true;
 				fpsInputController.enabled=true;
 				gunHandle.enabled=true;
+				isPauseads=true;
 			}
 		}
 		
@@ -340,6 +342,10 @@ public class GamePlayGUI : MonoBehaviour {
 				loadDisplayAd();
 				isLevelFailedads=false;}
 			Time.timeScale = 0;
+			//turn off move controls
+			fpsController.enabled=false;
+			fpsInputController.enabled=false;
+			gunHandle.enabled=false;
 			// In scene 6 the fail dialog is drawn only on an actual failure. On completion the
 			// completed dialog replaces it.
 			if(Application.loadedLevel!=6 || isLevelFailed)

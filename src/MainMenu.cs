@@ -237,14 +237,14 @@ public class MainMenu : MonoBehaviour
 			}
 			
 			// Escape in the shop works like its back button, returning to the main menu and
-			// restarting time; anywhere else it opens or closes the quit dialog.
+			// restarting time; on the main menu it opens or closes the quit dialog.
 			if(isShop)
 			{
 				isShop=false;
 				isMainMenu=true;
 				Time.timeScale=1;
 			}
-			else
+			else if(isMainMenu)
 			{
 				isQuit = !isQuit;
 
